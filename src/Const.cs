@@ -1,0 +1,282 @@
+public static class Const {
+	/// <summary>
+	/// CAパターン
+	/// </summary>
+	public enum CA_PATTERN
+	{
+		SPECIAL_RARE_1,
+		RARE_1,
+		RARE_2,
+		NORMAL,
+	}
+	/// <summary>
+	/// 催淫パターン
+	/// </summary>
+	public enum MUTOU_PATTERN
+	{
+		MUTOU,
+		EMUJI_MACHINE,
+		EMUJI,
+		BANI,
+	}
+
+	//レベルを上げるために必要なバッテリー
+	public static int[] LEVEL_UP_EXP = {
+		0,
+		30, 30, 30, 30, 30,
+		40, 40, 40, 40, 40, 
+		50, 50, 50, 50, 50, 
+		80, 80, 80, 80, 80, 
+		100,100,100,100,100, 
+		150,150,150,150,150, 
+		200,200,200,200,200, 
+		300,300,300,300,300, 
+		400,400,400,400,400, 
+		500,500,500,500,500, 
+		600,600,600,600,600, 
+		700,700,700,700,700, 
+		800,800,800,800,800, 
+		900,900,900,900,900, 
+		1000,1000,1000,1000,1000,
+		1000,1000,1000,1000,1000,
+		1000,1000,1000,1000,1000,
+		1000,1000,1000,1000,1000,
+		1000,1000,1000,1000,1000,
+		1000,1000,1000,1000,1000
+	};//レベルを上げるため必要な経験値
+
+
+	/// <summary>
+	/// レベル別のバッテリー上限
+	/// </summary>
+	public static int[] BATTERY_LIMIT = {
+		0,
+		20, 20, 20, 20, 20, 
+		30, 30, 30, 30, 30, 
+		40, 40, 40, 40, 40,
+		50, 50, 50, 50, 50,
+		60, 60, 60, 60, 60,
+		70, 70, 70, 70, 70,
+		80, 80, 80, 80, 80,
+		90, 90, 90, 90, 90,
+		100,100,100,100,100,
+		110,110,110,110,110,
+		120,120,120,120,120,
+		130,130,130,130,130,
+		140,140,140,140,140,
+		150,150,150,150,150,
+		160,160,160,160,160,
+		170,170,170,170,170,
+		180,180,180,180,180,
+		190,190,190,190,190,
+		200,200,200,200,200,
+		210,210,210,210,210
+	};
+
+	/// <summary>
+	/// 変異レベルの境目
+	/// </summary>
+	public static int[] MUTOU_LIMIT = {
+		0, //ダミー
+		20,20,20,
+		25,25,25,
+		30,30,30,
+		40
+	};
+
+	/// <summary>
+	/// UP時にアイコンを連打するともらえるボーナス経験値
+	/// </summary>
+	public static int RARE_MUTOU_EXP = 20;
+
+	/// <summary>
+	/// Android packageName
+	/// </summary>
+	public static string ANDROID_PACKAGE_NAME = "YOUR_ANDROID_PACKAGE_NAME";
+
+	/// <summary>
+	/// iPhones application id
+	/// </summary>
+	public static string IPHONE_APPLICATION_ID = "YOUR_IPHONE_APPLICATION_ID";
+
+	/// <summary>
+	/// application name for sns posts
+	/// </summary>
+	public static string APPLICATION_NAME_FOR_SNS = "[めたもるシーエ]";
+
+	/// <summary>
+	/// appC iphone media key
+	/// </summary>
+	public static string APPC_IPHONE_MEDIA_KEY = "YOUR_APPC_IPHONE_MEDIA_KEY";
+
+
+//----------C A------------
+
+	/// <summary>
+	/// end1 view or not
+	/// </summary>
+	public static string ENDING1_VIEW = "ENDING1_VIEW";
+
+	/// <summary>
+	/// end2 view or not
+	/// </summary>
+	public static string ENDING2_VIEW = "ENDING2_VIEW";
+
+	/// <summary>
+	/// end3 view or not
+	/// </summary>
+	public static string ENDING3_VIEW = "ENDING3_VIEW";
+
+	/// <summary>
+	/// rare1 view or not
+	/// </summary>
+	public static string RARE1_VIEW = "RARE1_VIEW";
+
+	/// <summary>
+	/// rare2 view or not
+	/// </summary>
+	public static string RARE2_VIEW = "RARE2_VIEW";
+
+	/// <summary>
+	/// rare sp1 view or not
+	/// </summary>
+	public static string S_RARE1_VIEW = "S_RARE1_VIEW";
+
+	/// <summary>
+	/// nowCA style
+	/// </summary>
+	public static string NOW_CA_STYLE = "NOW_CA_STYLE";
+
+	/// <summary>
+	/// sr1 style string
+	/// </summary>
+	public static string NOW_CA_STYLE_SR1 = "SPECIAL_RARE_1";
+
+	/// <summary>
+	/// r1 style string
+	/// </summary>
+	public static string NOW_CA_STYLE_R1 = "RARE_1";
+
+	/// <summary>
+	/// r2 style string
+	/// </summary>
+	public static string NOW_CA_STYLE_R2 = "RARE_2";
+
+	/// <summary>
+	/// n style string
+	/// </summary>
+  	public static string NOW_CA_STYLE_N = "NORMAL";
+
+	/// <summary>
+	/// costume name
+	/// </summary>
+	public static string NOW_CA_COSTUME = "CostumeNow";
+
+	/// <summary>
+	/// NOW CA
+	/// </summary>
+	public static string NOW_CA = "NOW_CA";
+
+	/// <summary>
+	/// ゴスロリ
+	/// </summary>
+	public static string COSTUME_GOTHLOLI = "gothloli";
+
+	/// <summary>
+	/// セーラー服
+	/// </summary>
+	public static string COSTUME_SAILOR = "sailor";
+
+	/// <summary>
+	/// チャイナ衣装
+	/// </summary>
+	public static string COSTUME_CHINA = "china";
+
+	/// <summary>
+	/// ナース服
+	/// </summary>
+	public static string COSTUME_NURSE = "nurse";
+
+	/// <summary>
+	/// バニー
+	/// </summary>
+	public static string COSTUME_BUNNY = "bunny";
+
+	/// <summary>
+	/// アニマル
+	/// </summary>
+	public static string COSTUME_ANIMAL = "animal";
+
+	/// <summary>
+	/// アマロリ
+	/// </summary>
+	public static string COSTUME_AMALOLI = "amaloli";
+
+	/// <summary>
+	/// スクール水着
+	/// </summary>
+	public static string COSTUME_SWIM = "swim";
+
+	/// <summary>
+	/// 体操服
+	/// </summary>
+	public static string COSTUME_TRAINING = "training";
+
+	/// <summary>
+	/// 着物和服
+	/// </summary>
+	public static string COSTUME_KIMONO = "kimono";
+
+
+//----------BGM名--------------
+
+	/// <summary>
+	/// 作曲者 string
+	/// </summary>
+	public static string ARTIST = "作曲者 ";
+
+	/// <summary>
+	/// 作曲者　ネハンシカP string
+	/// </summary>
+	public static string ARTIST_STAGE4 = "ネハンシカP";
+
+	/// <summary>
+	/// 作曲者　鬱P string
+	/// </summary>
+	public static string ARTIST_STAGE8 = "鬱P";
+
+	/// <summary>
+	/// 作曲者　mathru string
+	/// </summary>
+	public static string ARTIST_STAGE9 = "mathru(かにみそP)";
+
+	/// <summary>
+	/// 作曲者　DJ TECHNORCH string
+	/// </summary>
+	public static string ARTIST_STAGE10 = "DJ TECHNORCH";
+
+	/// <summary>
+	/// 音符 string
+	/// </summary>
+	public static string MUSIC = "♪ ";
+
+	/// <summary>
+	/// 曲名　ネハンシカ string
+	/// </summary>
+	public static string MUSIC_STAGE4 = "ネハンシカ";
+
+	/// <summary>
+	/// 曲名　骸Attack!!! string
+	/// </summary>
+	public static string MUSIC_STAGE8 = "骸Attack!!!";
+
+	/// <summary>
+	/// 曲名 細菌汚染 string
+	/// </summary>
+	public static string MUSIC_STAGE9 = "細菌汚染";
+
+	/// <summary>
+	/// 曲名 無明ヶ丘危険地帯 string
+	/// </summary>
+	public static string MUSIC_STAGE10 = "無明ヶ丘危険地帯";
+}
