@@ -279,4 +279,239 @@ public static class Const {
 	/// 曲名 無明ヶ丘危険地帯 string
 	/// </summary>
 	public static string MUSIC_STAGE10 = "無明ヶ丘危険地帯";
+
+//----------シーン名--------------
+
+	/// <summary>
+	/// タイトル scene
+	/// </summary>
+	public static string SCENE_TITLE = "Title";
+
+	/// <summary>
+	/// チュートリアル scene
+	/// </summary>
+	public static string SCENE_TUTORIAL = "Tutorial";
+
+	/// <summary>
+	/// ゲージ scene
+	/// </summary>
+	public static string SCENE_GAUGE = "Gauge";
+
+	/// <summary>
+	/// フッター scene
+	/// </summary>
+	public static string SCENE_FOOTER = "Footer";
+
+	/// <summary>
+	/// ステージ選択 scene
+	/// </summary>
+	public static string SCENE_STAGESELECT = "StageSelect";
+
+	/// <summary>
+	/// ステージ scene
+	/// </summary>
+	public static string SCENE_MAIN = "Main";
+
+	/// <summary>
+	/// ショップ scene
+	/// </summary>
+	public static string SCENE_SHOP = "Shop";
+
+	/// <summary>
+	/// エンディング scene
+	/// </summary>
+	public static string SCENE_ENDING = "Ending";
+
+//----------PlayerPrefs キー--------------
+
+	/// <summary>
+	/// TV台詞 key
+	/// </summary>
+	public static string KEY_TV_TITLE = "TV_TITLE";
+
+	/// <summary>
+	/// 現在のシーン名 key
+	/// </summary>
+	public static string SCENE_NAME = "Scene";
+
+	/// <summary>
+	/// 戻るボタンで戻るシーン名 key
+	/// </summary>
+	public static string BACK_SCENE = "BackScene";
+
+	/// <summary>
+	/// コイン枚数 key
+	/// </summary>
+	public static string COIN = "Coin";
+
+	/// <summary>
+	/// レベル key
+	/// </summary>
+	public static string LEVEL = "Level";
+
+	/// <summary>
+	/// バッテリー key
+	/// </summary>
+	public static string BATTERY = "Battery";
+
+	/// <summary>
+	/// ステージクリアしたかどうか key
+	/// </summary>
+	public static string IS_CLEAR_STAGE = "IS_CLEAR_STAGE";
+
+	/// <summary>
+	/// 回収した無頭さんの数 key
+	/// </summary>
+	public static string NORMAL_MUTOU_COUNT = "NORMAL_MUTOU_COUNT";
+
+	/// <summary>
+	/// 回収したレア無頭さんの数 key
+	/// </summary>
+	public static string RARE_MUTOU_COUNT = "RARE_MUTOU_COUNT";
+
+	/// <summary>
+	/// バニ様に会った数 key
+	/// </summary>
+	public static string BANI_COUNT = "BANI_COUNT";
+
+	/// <summary>
+	/// エムジ（人型）に会った数 key
+	/// </summary>
+	public static string EMUJI_COUNT = "EMUJI_COUNT";
+
+	/// <summary>
+	/// エムジ（蟻型）に会った数 key
+	/// </summary>
+	public static string MACHINE_EMUJI_COUNT = "MACHINE_EMUJI_COUNT";
+
+	/// <summary>
+	/// 出現した無頭さんの数 key
+	/// </summary>
+	public static string MUTOU_APPEAR_COUNT = "MUTOU_APPEAR_COUNT";
+
+//----------ステージ番号--------------
+
+	/// <summary>
+	/// stage1
+	/// </summary>
+	public static int STAGE1 = 1;
+
+	/// <summary>
+	/// stage2
+	/// </summary>
+	public static int STAGE2 = 2;
+
+	/// <summary>
+	/// stage3
+	/// </summary>
+	public static int STAGE3 = 3;
+
+	/// <summary>
+	/// stage4
+	/// </summary>
+	public static int STAGE4 = 4;
+
+	/// <summary>
+	/// stage5
+	/// </summary>
+	public static int STAGE5 = 5;
+
+	/// <summary>
+	/// stage6
+	/// </summary>
+	public static int STAGE6 = 6;
+
+	/// <summary>
+	/// stage7
+	/// </summary>
+	public static int STAGE7 = 7;
+
+	/// <summary>
+	/// stage8
+	/// </summary>
+	public static int STAGE8 = 8;
+
+	/// <summary>
+	/// stage9
+	/// </summary>
+	public static int STAGE9 = 9;
+
+//----------リソース・表示--------------
+
+	/// <summary>
+	/// CA resource directory
+	/// </summary>
+	public static string DIRECTORY_RESOURCE_CA = "Images/Ca/";
+
+	/// <summary>
+	/// CA animator controller file
+	/// </summary>
+	public static string FILE_RESOURCE_CA_ANIM = "ca";
+
+	/// <summary>
+	/// CA 待機 state
+	/// </summary>
+	public static string STATE_CA_WAIT = "ca_wait";
+
+	/// <summary>
+	/// タイトル・ステージ選択・ショップのBGM
+	/// </summary>
+	public static string AUDIO_BGM_YEN = "Sounds/BGM/yen";
+
+	/// <summary>
+	/// BGM音量
+	/// </summary>
+	public static float BGM_VOLUME = 0.2f;
+
+	/// <summary>
+	/// ショップのTV台詞
+	/// </summary>
+	public static string TV_TITLE_SHOP = "tv_shop";
+
+	/// <summary>
+	/// ステージ選択のTV台詞
+	/// </summary>
+	public static string TV_TITLE_STAGESELECT = "tv_stageselect";
+
+	/// <summary>
+	/// ショップのCAアニメーション GameObject
+	/// </summary>
+	public static string GAMEOBJ_CA_ANIMATION = "caAnimation";
+
+	/// <summary>
+	/// ショップの装備中コスチューム GameObject
+	/// </summary>
+	public static string GAMEOBJ_NOW_CA = "NowCa";
+
+	/// <summary>
+	/// コスチューム無しの装備中 sprite
+	/// </summary>
+	public static string DEFAULT = "default_NowTry";
+
+	/// <summary>
+	/// コスチューム無しの試着 sprite
+	/// </summary>
+	public static string SPRITE_COSTUME_DEFAULT_TRY = "default_NowTry";
+
+//----------ショップ--------------
+
+	/// <summary>
+	/// コスチュームの値段
+	/// </summary>
+	public static int BUY_COSTUME_PRICE = 200;
+
+	/// <summary>
+	/// 電池の値段
+	/// </summary>
+	public static int BUY_BATTERY_PRICE = 50;
+
+	/// <summary>
+	/// スーパーナト君の値段
+	/// </summary>
+	public static int BUY_NATO_PRICE = 100;
+
+	/// <summary>
+	/// スーパーナト君1つで経験値が倍になる回数
+	/// </summary>
+	public static int NATO_MULTIPUL = 20;
 }

@@ -280,8 +280,8 @@ public class TutorialCa : MonoBehaviour {
 			tutorial.removeMutou(mutouObj);
 			
 			Destroy(mutouObj);
-			// Only DEFAULT mutous give exp.
-			if(pattern == Const.MUTOU_PATTERN.DEFAULT){
+			// Only plain MUTOU robots give exp.
+			if(pattern == Const.MUTOU_PATTERN.MUTOU){
 				exp += Tutorial.NORMAL_LEVEL_UP_EXP;
 				PlayerPrefs.SetInt("TutorialExp", exp);
 
