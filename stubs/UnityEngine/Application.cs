@@ -151,7 +151,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Kept between runs in a key=value text file, written on every change.
+	/// Kept between runs in a key=value text file, written whenever a value changes.
 	/// </summary>
 	public static class PlayerPrefs
 	{
@@ -187,8 +187,10 @@ namespace UnityEngine
 
 		public static void SetString (string key, string value)
 		{
-			values[key] = value;
-			Write (file, values);
+			if (GetString (key) != value || !values.ContainsKey (key)) {
+				values[key] = value;
+				Write (file, values);
+			}
 		}
 	}
 
