@@ -227,9 +227,11 @@ using System;
 						if(deltaX == 0 && deltaY == 0) {
 							Animator animator = mutouObj.GetComponent<Animator>();
 							// The first arrival attacks and marks the enemy damaged. A later
-							// arrival at a damaged enemy absorbs it instead.
+							// arrival at a damaged enemy absorbs it instead, started once for the stay.
 							if(animator.GetBool("isDamage")) {
-								startAbsorbAnimation();
+								if(!GetComponent<Animator>().GetBool("isAbsorb")) {
+									startAbsorbAnimation();
+								}
 							} else {
 							
 								// Cleared before attacking so another move() call can retarget
@@ -380,7 +382,6 @@ using System;
 	public void endAttackAnimation () {
 		Animator animator = GetComponent<Animator>();
 		animator.SetBool ("isAttack", false);
-		isMutouAttack = false;
 		// Every attack costs stageNum battery, floored at 0. For example, stage 3 with 5 battery
 		// goes to 2, then 0.
 		battery -= stageNum;

@@ -218,8 +218,11 @@ public class TutorialCa : MonoBehaviour {
 				if(mx == 0.0f && my == 0.0f){
 
 					Animator mutouAnimator = mutouObj.GetComponent<Animator>();
+					// The absorb is started once for the stay.
 					if(mutouAnimator.GetBool("isDamage")){
-						startAbsorbAnimation();
+						if(!GetComponent<Animator>().GetBool("isAbsorb")){
+							startAbsorbAnimation();
+						}
 					}
 					else{
 
@@ -311,8 +314,6 @@ public class TutorialCa : MonoBehaviour {
 	public void endAttackAnimation(){
 		Animator caAnimator = GetComponent<Animator>();
 		caAnimator.SetBool("isAttack", false);
-
-		isMutouAttack = false;
 
 		// Each attack costs one battery, floored at 0.
 		battery--;

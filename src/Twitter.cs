@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public class Twitter : MonoBehaviour {
 
@@ -14,10 +15,12 @@ public class Twitter : MonoBehaviour {
 
 	/// <summary>
 	/// Android posts through the generic share target and iPhone through Twitter. Other systems
-	/// only capture the screenshot.
+	/// only capture the screenshot. The screenshot is written at the end of the frame, so the post
+	/// waits for it.
 	/// </summary>
-	void Exec(){
+	IEnumerator Exec(){
 		Application.CaptureScreenshot("screenshot.png");
+		yield return new WaitForEndOfFrame();
 		
 		if (SystemInfo.operatingSystem.Contains("Android")){
 			SocialConector.PostMessage(SocialConector.ServiceType.OTHER, Const.APPLICATION_NAME_FOR_SNS, "https://play.google.com/store/apps/details?id=" + Const.ANDROID_PACKAGE_NAME, Application.persistentDataPath + "/screenshot.png");

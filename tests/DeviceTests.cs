@@ -10,7 +10,7 @@ public class DeviceTests : PlayerTest
 	public void ShareCapturesThenPostsByPlatform ()
 	{
 		var android = Run ("send Twitter Exec", "show");
-		Assert.Contains ("post: OTHER " + Const.APPLICATION_NAME_FOR_SNS + " https://play.google.com/store/apps/details?id=", android);
+		Assert.Contains ("post: OTHER " + Const.APPLICATION_NAME_FOR_SNS + " https://play.google.com/store/apps/details?id=" + Const.ANDROID_PACKAGE_NAME + " " + Application.persistentDataPath + "/screenshot.png\n", android);
 		Assert.Contains ("screenshot: screenshot.png", android);
 
 		Restart ("platform=IPhonePlayer");

@@ -40,12 +40,12 @@ public abstract class PlayerTest
 
 	/// <summary>
 	/// A tap on the robot sends ca to attack it; when the attack animation has ended, a second tap sends
-	/// ca to absorb it, and the absorb animation ends.
+	/// ca to absorb it, and the absorb animation ends. Returns what show printed before that end.
 	/// </summary>
 	protected static string Collect (GameObject robot)
 	{
 		var position = robot.transform.position;
 		var touch = FormattableString.Invariant ($"touch {position.x:R} {position.y:R}");
-		return Run (touch, "frames 100", "send ca endAttackAnimation", touch, "frames 100", "send ca endAbsorbAnimation");
+		return Run (touch, "frames 100", "send ca endAttackAnimation", touch, "frames 100", "show", "send ca endAbsorbAnimation");
 	}
 }

@@ -39,7 +39,7 @@ public class StageTests : PlayerTest
 		Assert.StartsWith ("おやおや？", Get<UILabel> ("comment").text);
 		Run ("send frame OnMouseDown", "send frame OnMouseDown");
 
-		Collect (GameObject.Find ("mutou"));
+		Assert.Matches ("Ca_se4 playing for [1-9]", Collect (GameObject.Find ("mutou")));
 		Run ("frames 70");
 		Assert.Null (GameObject.Find ("mutou"));
 		Assert.Equal ("8/30", Get<TextMesh> ("expdisp").text);
@@ -133,7 +133,7 @@ public class StageTests : PlayerTest
 		PlayerPrefs.SetInt (Const.BATTERY, 3);
 		PlayerPrefs.SetInt ("expDoubleCount", 2);
 		Run ("frames 125");
-		Collect (GameObject.Find ("mutou"));
+		Assert.Matches ("Ca_se4 playing for [1-9]", Collect (GameObject.Find ("mutou")));
 		Assert.Equal (1, PlayerPrefs.GetInt (Const.BATTERY));
 		Assert.Equal (4, PlayerPrefs.GetInt ("Exp"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("expDoubleCount"));

@@ -40,11 +40,12 @@ public static class Player
 		Engine.destroyed.Clear ();
 		Engine.scenes.Clear ();
 		Engine.loads.Clear ();
+		Engine.endOfFrame.Clear ();
 		Engine.sceneTable = Scenes.Build;
 		Scenes.RegisterPrefabs ();
 		Time.frameCount = 0;
 		DialogManager.Instance = new DialogManager ();
-		Application.url = Application.screenshot = SocialConector.post = null;
+		Application.url = Application.screenshot = Application.capture = SocialConector.post = null;
 		Application.quit = false;
 		return Do ("load " + Const.SCENE_TITLE);
 	}

@@ -41,6 +41,7 @@ namespace UnityEngine
 		public static string persistentDataPath { get; internal set; }
 		internal static string url;
 		internal static string screenshot;
+		internal static string capture;
 		internal static bool quit;
 
 		/// <summary>
@@ -69,11 +70,12 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Nothing is rendered here, so the capture is only recorded.
+		/// Nothing is rendered here: the capture is a blank file, written in persistentDataPath at the end
+		/// of the frame, as Unity writes it.
 		/// </summary>
 		public static void CaptureScreenshot (string filename)
 		{
-			screenshot = filename;
+			screenshot = capture = filename;
 			Debug.Log ("CaptureScreenshot " + filename);
 		}
 	}

@@ -57,10 +57,15 @@ namespace UnityEngine
 		public float volume = 1;
 		public bool loop;
 		public bool isPlaying;
+		internal int playFrame;
 
+		/// <summary>
+		/// Starts the clip from its beginning, even while it plays, as Unity does.
+		/// </summary>
 		public void Play ()
 		{
 			isPlaying = true;
+			playFrame = Time.frameCount;
 		}
 
 		public void Stop ()
@@ -69,7 +74,7 @@ namespace UnityEngine
 		}
 
 		internal override string State {
-			get { return " clip=" + (clip ? clip.name : "") + (isPlaying ? " playing" : " stopped"); }
+			get { return " clip=" + (clip ? clip.name : "") + (isPlaying ? " playing for " + (Time.frameCount - playFrame) + " frames" : " stopped"); }
 		}
 	}
 
