@@ -45,7 +45,7 @@ public static class Player
 		Scenes.RegisterPrefabs ();
 		Time.frameCount = 0;
 		DialogManager.Instance = new DialogManager ();
-		Application.url = Application.screenshot = Application.capture = SocialConector.post = null;
+		Application.url = Application.screenshot = SocialConector.post = null;
 		Application.quit = false;
 		return Do ("load " + Const.SCENE_TITLE);
 	}

@@ -41,7 +41,6 @@ namespace UnityEngine
 		public static string persistentDataPath { get; internal set; }
 		internal static string url;
 		internal static string screenshot;
-		internal static string capture;
 		internal static bool quit;
 
 		/// <summary>
@@ -75,7 +74,8 @@ namespace UnityEngine
 		/// </summary>
 		public static void CaptureScreenshot (string filename)
 		{
-			screenshot = capture = filename;
+			screenshot = filename;
+			Engine.endOfFrame.Add (() => File.WriteAllBytes (Path.Combine (persistentDataPath, filename), new byte[0]));
 			Debug.Log ("CaptureScreenshot " + filename);
 		}
 	}
