@@ -11,7 +11,7 @@ public class CaCatalogReal : MonoBehaviour {
 	private string realCaNum;
 	private UIButton scaleUp;
 	private UIButton scaleDown;
-	private Vector3 s;
+	private Vector3 scale;
 	private float Min;
 	private float Max;
 
@@ -44,9 +44,9 @@ public class CaCatalogReal : MonoBehaviour {
 		realCa = GameObject.Find("realCa");
 		realCaSprite = realCa.GetComponent<SpriteRenderer>();
 		realCaNum = PlayerPrefs.GetString("realCa");
-		// Only the x, y and z of s are used; all three are overwritten below for known ids. For an
-		// unknown id, s keeps this object's own scale and Min and Max stay 0.
-		s = transform.localScale;
+		// Only the x, y and z of scale are used; all three are overwritten below for known ids. For an
+		// unknown id, scale keeps this object's own scale and Min and Max stay 0.
+		scale = transform.localScale;
 		// Each group pairs a start scale with its zoom step in scaleUpOnClick/scaleDownOnClick.
 		// From 400 in steps of 100 the view reaches 1000 in six clicks; 360 by 90 reaches 900; 220
 		// by 55 reaches 550. Moving an id to another group means keeping Min, Max and step in
@@ -61,9 +61,9 @@ public class CaCatalogReal : MonoBehaviour {
 			realCaNum == "11"  ||
 			realCaNum == "r2"
 			) {
-				s.x = 400;
-				s.y = 400;
-				s.z = 400;
+				scale.x = 400;
+				scale.y = 400;
+				scale.z = 400;
 				// Min equals the start scale, so the view always opens fully zoomed out.
 				Min = 400;
 				Max = 1000;
@@ -71,35 +71,35 @@ public class CaCatalogReal : MonoBehaviour {
 					   realCaNum == "7"   ||
 					   realCaNum == "12"  ||
 					   realCaNum == "r1") {
-						s.x = 360;
-						s.y = 360;
-						s.z = 360;
+						scale.x = 360;
+						scale.y = 360;
+						scale.z = 360;
 						Min = 360;
 						Max = 900;
 			} else if (realCaNum == "9"   ||
 					   realCaNum == "sr1") {
-				s.x = 220;
-				s.y = 220;
-				s.z = 220;
+				scale.x = 220;
+				scale.y = 220;
+				scale.z = 220;
 				Min = 220;
 				Max = 550;
 			}
 
-		realCa.transform.localScale = s;
+		realCa.transform.localScale = scale;
 		realCaSprite.sprite = Resources.Load<Sprite>("Images/RealCa/" + realCaNum);
 	}
 
 	// Update is called once per frame
 	void Update () {
-	// The buttons are re-enabled every frame from s.x alone, so s must be kept in step with the
+	// The buttons are re-enabled every frame from scale.x alone, so scale must be kept in step with the
 	// real scale.
-	if (this.s.x >= Max){
+	if (this.scale.x >= Max){
 		this.scaleUp.isEnabled = false;
 	} else {
 		this.scaleUp.isEnabled = true;
 	}
 
-	if (this.s.x <= Min){
+	if (this.scale.x <= Min){
 		this.scaleDown.isEnabled = false;
 	} else {
 		this.scaleDown.isEnabled = true;
@@ -199,29 +199,29 @@ public class CaCatalogReal : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Guarded by s.x &lt; Max, so a click at the limit does nothing. Because each step divides the
-	/// range evenly, s.x lands exactly on Max and never passes it.
+	/// Guarded by scale.x &lt; Max, so a click at the limit does nothing. Because each step divides the
+	/// range evenly, scale.x lands exactly on Max and never passes it.
 	/// </summary>
 	public void scaleUpOnClick () {
-		if (this.s.x < Max)
+		if (this.scale.x < Max)
 		{
 			if (realCaNum == "5"    ||
 				realCaNum == "7"    ||
 				realCaNum == "12"   ||
 				realCaNum == "r1"){
-					s.x += 90;
-					s.y += 90;
-					s.z += 90;
-					realCa.transform.localScale = s;
+					scale.x += 90;
+					scale.y += 90;
+					scale.z += 90;
+					realCa.transform.localScale = scale;
 					// The sprite is reloaded from Resources with the same path each click; only
 					// the scale actually changes.
 					realCaSprite.sprite = Resources.Load<Sprite>("Images/RealCa/" + realCaNum);
 				} else if (realCaNum == "9"  ||
 						 realCaNum == "sr1") {
-							s.x += 55;
-							s.y += 55;
-							s.z += 55;
-							realCa.transform.localScale = s;
+							scale.x += 55;
+							scale.y += 55;
+							scale.z += 55;
+							realCa.transform.localScale = scale;
 							realCaSprite.sprite = Resources.Load<Sprite>("Images/RealCa/" + realCaNum);
 				} else if (realCaNum == "1"    ||
 						   realCaNum == "2"    ||
@@ -232,10 +232,10 @@ public class CaCatalogReal : MonoBehaviour {
 						   realCaNum == "10"   ||
 						   realCaNum == "11"   ||
 						   realCaNum == "r2") {
-							   s.x += 100;
-							   s.y += 100;
-							   s.z += 100;
-							   realCa.transform.localScale = s;
+							   scale.x += 100;
+							   scale.y += 100;
+							   scale.z += 100;
+							   realCa.transform.localScale = scale;
 							   realCaSprite.sprite = Resources.Load<Sprite>("Images/RealCa/" + realCaNum);
 				}
 		}
@@ -246,23 +246,23 @@ public class CaCatalogReal : MonoBehaviour {
 	/// opening size.
 	/// </summary>
 	public void scaleDownOnClick () {
-		if (this.Min < s.x)
+		if (this.Min < scale.x)
 		{
 			if (realCaNum == "5"    ||
 				realCaNum == "7"    ||
 				realCaNum == "12"   ||
 				realCaNum == "r1"){
-					s.x -= 90;
-					s.y -= 90;
-					s.z -= 90;
-					realCa.transform.localScale = s;
+					scale.x -= 90;
+					scale.y -= 90;
+					scale.z -= 90;
+					realCa.transform.localScale = scale;
 					realCaSprite.sprite = Resources.Load<Sprite>("Images/RealCa/" + realCaNum);
 				} else if (realCaNum == "9"  ||
 						 realCaNum == "sr1") {
-							s.x -= 55;
-							s.y -= 55;
-							s.z -= 55;
-							realCa.transform.localScale = s;
+							scale.x -= 55;
+							scale.y -= 55;
+							scale.z -= 55;
+							realCa.transform.localScale = scale;
 							realCaSprite.sprite = Resources.Load<Sprite>("Images/RealCa/" + realCaNum);
 				} else if (realCaNum == "1"    ||
 						   realCaNum == "2"    ||
@@ -273,10 +273,10 @@ public class CaCatalogReal : MonoBehaviour {
 						   realCaNum == "10"   ||
 						   realCaNum == "11"   ||
 						   realCaNum == "r2") {
-							   s.x -= 100;
-							   s.y -= 100;
-							   s.z -= 100;
-							   realCa.transform.localScale = s;
+							   scale.x -= 100;
+							   scale.y -= 100;
+							   scale.z -= 100;
+							   realCa.transform.localScale = scale;
 							   realCaSprite.sprite = Resources.Load<Sprite>("Images/RealCa/" + realCaNum);
 				} 
 		}

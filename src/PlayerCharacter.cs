@@ -290,9 +290,9 @@ using System;
 	public void endAbsorbAnimation() {
 		Animator animator = GetComponent<Animator>();
 		animator.SetBool ("isAbsorb", false);
-		Mutou mutout = mutouObj.GetComponent<Mutou>();
-		bool isRare = mutout.isRare;
-		Const.MUTOU_PATTERN mPattern = mutout.pattern;
+		Mutou mutou = mutouObj.GetComponent<Mutou>();
+		bool isRare = mutou.isRare;
+		Const.MUTOU_PATTERN mPattern = mutou.pattern;
 		Animator mutouAnim = mutouObj.GetComponent<Animator>();
 		if(mutouAnim.GetBool("isDamage")) {
 			main.removeMutou (mutouObj);

@@ -358,8 +358,8 @@ public class Tutorial : MonoBehaviour {
 				if( touch.phase == TouchPhase.Began ||
 				touch.phase == TouchPhase.Moved )
 				{	
-					var cameraObj = GameObject.Find("ca");
-					TutorialCa ca = cameraObj.GetComponent<TutorialCa>();
+					var caObj = GameObject.Find("ca");
+					TutorialCa ca = caObj.GetComponent<TutorialCa>();
 
 					//もし攻撃を行っているなら処理を受け付けない
 					if(ca.isMutouAttack == true)
