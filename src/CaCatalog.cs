@@ -23,7 +23,7 @@ using System;
 
 					
 					 // Looked up here so Start and setEvolution can write to it.
-					 caTextDetail = ((UILabel)GameObject.Find("caTextDetail").GetComponent(typeof(UILabel)));
+					 caTextDetail = GameObject.Find("caTextDetail").GetComponent(typeof(UILabel)) as UILabel;
 					
 					AudioSource audioSource = gameObject.AddComponent<AudioSource> ();		//BGM用音声ファイルの読み込み
 					AudioClip audioClip = Resources.Load<AudioClip> ("Sounds/BGM/shiie_bgm5");

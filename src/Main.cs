@@ -305,7 +305,7 @@ public class Main : MonoBehaviour {
 			bikkuriRenderer.sprite = null;
 
 			SpriteRenderer render = character.GetComponent<SpriteRenderer>();
-			render.sortingOrder = (int)-1;
+			render.sortingOrder = -1;
 
 			//今の形態と衣装のアニメーション
 			animation.runtimeAnimatorController = (RuntimeAnimatorController)Instantiate(Resources.Load(Const.DIRECTORY_RESOURCE_CA + Common.getCaFolderforLevelup(level, PlayerPrefs.GetString(Const.NOW_CA_COSTUME)) + "/" + Const.FILE_RESOURCE_CA_ANIM));

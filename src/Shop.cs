@@ -85,7 +85,7 @@ public class Shop : MonoBehaviour
 	void Start ()
 	{
 
-		GameObject caAnimObj = GameObject.Find(Const.GAMEOBJ_CA_ANIMATION) as GameObject;
+		GameObject caAnimObj = GameObject.Find(Const.GAMEOBJ_CA_ANIMATION);
 		anim = caAnimObj.GetComponent<Animator>();
 		GameObject costumeNowObj = GameObject.Find(Const.GAMEOBJ_NOW_CA);
 		UISprite nowSprite = costumeNowObj.GetComponent<UISprite>();

@@ -466,7 +466,7 @@ public class Tutorial : MonoBehaviour {
 
 			SpriteRenderer render = character.GetComponent<SpriteRenderer>();
 			// Puts ca behind other sprites at sorting order -1 after an effect.
-			render.sortingOrder = (int)-1;
+			render.sortingOrder = -1;
 
 			int set = 1;
 

@@ -64,17 +64,17 @@ public class TutorialCa : MonoBehaviour {
 		caAnimator.runtimeAnimatorController = (RuntimeAnimatorController)Instantiate(Resources.Load("Images/Ca/" + 1 + "/" + "ca"));
 
 		// サウンド読み込み
-		audioAttackClip1 = (AudioClip)Resources.Load<AudioClip>("Sounds/SE/Ca_se1");
+		audioAttackClip1 = Resources.Load<AudioClip>("Sounds/SE/Ca_se1");
 		audioAttack1 = this.gameObject.AddComponent<AudioSource>();
 		audioAttack1.clip =audioAttackClip1;
 		audioAttack1.volume = 1.0f;
 
-		audioAbsorbClip = (AudioClip)Resources.Load<AudioClip>("Sounds/SE/Ca_se4");
+		audioAbsorbClip = Resources.Load<AudioClip>("Sounds/SE/Ca_se4");
 		audioAbsorb = this.gameObject.AddComponent<AudioSource>();
 		audioAbsorb.clip =audioAbsorbClip;
 		audioAbsorb.volume = 1.0f;
 		
-		audioChangeClip = (AudioClip)Resources.Load<AudioClip>("Sounds/SE/Ca_se6");
+		audioChangeClip = Resources.Load<AudioClip>("Sounds/SE/Ca_se6");
 		audioChange = this.gameObject.AddComponent<AudioSource>();
 		audioChange.clip =audioChangeClip;
 		audioChange.loop = true;
@@ -234,12 +234,12 @@ public class TutorialCa : MonoBehaviour {
 						Mutou mutou = mutouObj.GetComponent<Mutou>();
 						if(mutou.pattern == Const.MUTOU_PATTERN.EMUJI){
 
-							GameObject emuji = (GameObject)Resources.Load<GameObject>("Images/RareCharactor/emuji/emujiDummy");
+							GameObject emuji = Resources.Load<GameObject>("Images/RareCharactor/emuji/emujiDummy");
 							Instantiate(emuji, new Vector3(mutouObj.transform.position.x, mutouObj.transform.position.y, mutouObj.transform.position.y), Quaternion.identity);
 						}
 						else if(mutou.pattern == Const.MUTOU_PATTERN.EMUJI_MACHINE){
 
-							GameObject emuji = (GameObject)Resources.Load<GameObject>("Images/RareCharactor/emuji_machine/emujiDummy");
+							GameObject emuji = Resources.Load<GameObject>("Images/RareCharactor/emuji_machine/emujiDummy");
 							Instantiate(emuji, new Vector3(mutouObj.transform.position.x, mutouObj.transform.position.y, mutouObj.transform.position.y), Quaternion.identity);
 						}
 
