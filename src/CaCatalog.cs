@@ -28,7 +28,7 @@ using System;
 					AudioSource audioSource = gameObject.AddComponent<AudioSource> ();		//BGM用音声ファイルの読み込み
 					AudioClip audioClip = Resources.Load<AudioClip> ("Sounds/BGM/shiie_bgm5");
 					audioSource.clip = audioClip;
-					audioSource.volume = 0.2f;
+					audioSource.volume = Const.BGM_VOLUME;
 					audioSource.Play ();
 					audioSource.loop = true;
 			}

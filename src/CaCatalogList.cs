@@ -53,7 +53,7 @@ public class CaCatalogList : MonoBehaviour {
         AudioSource source = gameObject.AddComponent<AudioSource>();
         AudioClip clip = (AudioClip)Resources.Load("Sounds/BGM/shiie_bgm5", typeof(AudioClip));
         source.clip = clip;
-        source.volume = 0.2f;
+        source.volume = Const.BGM_VOLUME;
         source.Play();
         source.loop = true;        
 	}

@@ -34,7 +34,7 @@ public class CaCatalogReal : MonoBehaviour {
 		AudioSource audio = gameObject.AddComponent<AudioSource>();
 		AudioClip clip = Resources.Load<AudioClip>("Sounds/BGM/shiie_bgm5");
 		audio.clip = clip;
-		audio.volume = 0.2f;
+		audio.volume = Const.BGM_VOLUME;
 		audio.Play();
 		audio.loop = true;
 

@@ -14,7 +14,7 @@ public class CostumeCatalog : MonoBehaviour {
 		AudioSource audioSource = gameObject.AddComponent<AudioSource>();
 		AudioClip item = Resources.Load<AudioClip>("Sounds/BGM/shiie_bgm5");
 		audioSource.clip = item;
-		audioSource.volume = 0.2f;
+		audioSource.volume = Const.BGM_VOLUME;
 		audioSource.Play();
 		audioSource.loop = true;
 	}

@@ -298,8 +298,8 @@ using System;
 			main.removeMutou (mutouObj);
 			Destroy(mutouObj);
 
-			// Pattern 0 grants exp. Any other pattern grants coins.
-			if((int)mPattern == 0) {
+			// The MUTOU pattern grants exp. Any other pattern grants coins.
+			if(mPattern == Const.MUTOU_PATTERN.MUTOU) {
 				if(level < 99) {
 					if (isRare) {
 						// Each doubled absorb uses up one expDoubleCount.
