@@ -12,8 +12,8 @@ public class CostumeCatalog : MonoBehaviour {
 		// scene itself.
 		caTextDetail = GameObject.Find("caTextDetail").GetComponent(typeof(UILabel)) as UILabel;
 		AudioSource audioSource = gameObject.AddComponent<AudioSource>();
-		AudioClip item = Resources.Load<AudioClip>("Sounds/BGM/shiie_bgm5");
-		audioSource.clip = item;
+		AudioClip audioClip = Resources.Load<AudioClip>("Sounds/BGM/shiie_bgm5");
+		audioSource.clip = audioClip;
 		audioSource.volume = Const.BGM_VOLUME;
 		audioSource.Play();
 		audioSource.loop = true;
